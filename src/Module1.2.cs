@@ -674,16 +674,6 @@ internal static partial class Module1
     {
     }
 
-    internal static unsafe almevik.BrushSetting* GetBrushSetting(std.NativeBrushSettingRef* self)
-    {
-        return *(almevik.BrushSetting**)self;
-    }
-
-    internal static unsafe almevik.BrushController* GetBrushController(std.NativeBrushControllerRef* self)
-    {
-        return *(almevik.BrushController**)self;
-    }
-
     internal static unsafe std.bov* CastElementAllocatorB(std.bow* self)
     {
         return (std.bov*)self;
@@ -1051,11 +1041,6 @@ internal static partial class Module1
 
     internal static unsafe void delete(void* pointer, void* place, ba.__clr_placement_new_t tag)
     {
-    }
-
-    internal static unsafe almevik.CloneAndStampController* GetCloneAndStampController(std.NativeCloneAndStampRef* self)
-    {
-        return *(almevik.CloneAndStampController**)self;
     }
 
     internal static unsafe std.NativeCloneAndStampBox* PassThroughAsl(std.NativeCloneAndStampBox* _Arg)

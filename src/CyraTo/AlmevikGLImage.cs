@@ -5,9 +5,14 @@ namespace CyraTo
 {
     public unsafe class AlmevikGLImage : AlmevikGLImageBase, IDisposable
     {
-        public readonly asq _image_data;
+        public readonly NativeFxHandle _image_data;
         private uint requested_w;
         private uint requested_h;
+
+        public AlmevikGLImage(AlmevikImage image)
+        {
+            _image_data = new NativeFxHandle(AlmevikNative.GetImageData(image.NativeImage));
+        }
 
         /// <summary>
         /// Stored only; width() and height() still report the native image's size.
@@ -24,6 +29,8 @@ namespace CyraTo
         public override uint width() => Module1.pci(_image_data.op_MemberSelection());
         public override uint height() => Module1.pch(_image_data.op_MemberSelection());
         public override uint bytesCount() => Module1.pcg(_image_data.op_MemberSelection());
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool isMelissaRGB() => true;
 
         /// <summary>
         /// Fixed, not read from the native image, so getData's bytes must be 32-bit float RGB.

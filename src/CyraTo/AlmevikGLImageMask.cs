@@ -34,7 +34,12 @@ namespace CyraTo
         /// <summary>
         /// Every accessor reads through this handle, so none may be called after Dispose.
         /// </summary>
-        public readonly asr _image_data;
+        public readonly NativeMaskDataHandle _image_data;
+
+        public unsafe AlmevikGLImageMask(AlmevikMaskImage mask)
+        {
+            _image_data = new NativeMaskDataHandle(AlmevikNative.GetMaskData(mask.NativeMask));
+        }
 
         /// <summary>
         /// A mask has no separate requested size, so it reports its actual width.

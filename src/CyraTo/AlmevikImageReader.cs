@@ -30,6 +30,25 @@ namespace CyraTo
             return OpenImage(fileName, ImageOpenFlagWrapper.NEW_RAW_READ | ImageOpenFlagWrapper.APPLY_RAW_DEVELOP, id);
         }
 
+        public IResult<AlmevikImageLoadResult> OpenImage(string fileName, ImageOpenFlagWrapper flags, long id)
+        {
+            return OpenImage(fileName, IntSize.Empty, flags, id, "");
+        }
+
+        /// <summary>
+        /// Queues the opening of the file as loader task id: the image loads when it is first asked
+        /// for its state, size or data, unless CancelLoad or CancelAllTasks comes first. An empty
+        /// size keeps the file's size. The last argument is not read here.
+        /// </summary>
+        public unsafe IResult<AlmevikImageLoadResult> OpenImage(string fileName, IntSize sizeResult, ImageOpenFlagWrapper flags, long id, string extra)
+        {
+            almevik.NativeSize size;
+            NativeImageHandle image = new NativeImageHandle(AlmevikNative.OpenImage(AlmevikNative.GetImageLoader(), fileName, sizeResult.AsAlmevikSize(&size), flags, (int)id));
+            AlmevikImageLoadResult result = new AlmevikImageLoadResult();
+            result.Image = new AlmevikImage(image, _factory, _helper);
+            return _factory.CreateResult<AlmevikImageLoadResult>().SetResult(result);
+        }
+
         public virtual unsafe IResult<IImageReader> CancelLoad(long id)
         {
             AlmevikNative.CancelTask(AlmevikNative.GetImageLoader(), (int)id);

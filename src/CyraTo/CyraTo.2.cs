@@ -95,6 +95,14 @@ namespace CyraTo
 
 		private readonly StateTemplateHandle _stateTemplate;
 
+		/// <summary>
+		/// Drops the layers; each keeps its own handle until it is disposed or collected.
+		/// </summary>
+		private void ypd()
+		{
+			Layers = null;
+		}
+
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 

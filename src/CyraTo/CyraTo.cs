@@ -29,8 +29,7 @@ public class NativeImageHandle : SafeHandleZeroOrMinusOneIsInvalid
 		// release-failed diagnostic.
 		if (!base.IsInvalid)
 		{
-			// pPtr starts null and nothing shown sets it, so the native release is skipped unless
-			// pPtr has been assigned.
+			// pPtr is null for a handle made without a box, and then the native release is skipped.
 			if (pPtr != null)
 			{
 				Module1.oti(pPtr, 1u);
@@ -67,6 +66,14 @@ public class NativeImageHandle : SafeHandleZeroOrMinusOneIsInvalid
 		_gcPressure = 0uL;
 	}
 
+	[SecurityCritical]
+	internal unsafe NativeImageHandle(std.LjHandle* box)
+		: this()
+	{
+		pPtr = box;
+		handle = (IntPtr)box;
+	}
+
 	/// <summary>
 	/// Replaces any earlier amount instead of adding to it. For example, SetGCPressure(100) and
 	/// then SetGCPressure(40) leave the GC with 40, not 140.
@@ -99,6 +106,21 @@ public partial class AlmevikImage : IAlmevikImage
 	private IResultFactory _factory;
 
 	private IConvertImageHelper _helper;
+
+	internal AlmevikImage(NativeImageHandle image, IResultFactory factory, IConvertImageHelper helper)
+	{
+		_image = image;
+		_factory = factory;
+		_helper = helper;
+	}
+
+	internal unsafe almevik.Image* NativeImage => _image.op_MemberSelection();
+
+	private void Destructor()
+	{
+		_factory = null;
+		_helper = null;
+	}
 
 	public virtual unsafe AlmevikImageLoadStateEnum GetLoadState()
 	{
@@ -187,6 +209,14 @@ public class NativeImageLayerHandle : SafeHandleZeroOrMinusOneIsInvalid
 		_gcPressure = 0uL;
 	}
 
+	[SecurityCritical]
+	internal unsafe NativeImageLayerHandle(std.LwHandle* box)
+		: this()
+	{
+		pPtr = box;
+		handle = (IntPtr)box;
+	}
+
 	public void SetGCPressure(ulong gcPressure)
 	{
 		RemoveGCPressure();
@@ -209,10 +239,13 @@ public class AlmevikImageLayer : IAlmevikBaseLayer, IDisposable
 {
 	private readonly NativeImageLayerHandle _imageLayer;
 
-	/// <summary>
-	/// Never written in the code shown, so GetId returns whatever value _id holds.
-	/// </summary>
 	private uint _id;
+
+	public unsafe AlmevikImageLayer(uint id)
+	{
+		_imageLayer = new NativeImageLayerHandle(AlmevikNative.CreateImageLayer());
+		_id = id;
+	}
 
 	/// <summary>
 	/// Empty; Dispose still calls it before releasing the layer handle.
@@ -372,6 +405,14 @@ public class NativeBrushControllerHandle : SafeHandleZeroOrMinusOneIsInvalid
 		_gcPressure = 0uL;
 	}
 
+	[SecurityCritical]
+	internal unsafe NativeBrushControllerHandle(std.NativeBrushControllerBox* box)
+		: this()
+	{
+		pPtr = box;
+		handle = (IntPtr)box;
+	}
+
 	public void SetGCPressure(ulong gcPressure)
 	{
 		RemoveGCPressure();
@@ -431,6 +472,14 @@ public class NativeBrushSettingHandle : SafeHandleZeroOrMinusOneIsInvalid
 		_gcPressure = 0uL;
 	}
 
+	[SecurityCritical]
+	internal unsafe NativeBrushSettingHandle(std.NativeBrushSettingBox* box)
+		: this()
+	{
+		pPtr = box;
+		handle = (IntPtr)box;
+	}
+
 	public void SetGCPressure(ulong gcPressure)
 	{
 		RemoveGCPressure();
@@ -455,6 +504,12 @@ public class AlmevikBrushController : IDisposable
 	private readonly NativeBrushSettingHandle _brushSetting;
 
 	private ImageOrientationEnum _imageOrientation;
+
+	public unsafe AlmevikBrushController(AlmevikMaskImage mask)
+	{
+		_brushSetting = new NativeBrushSettingHandle(AlmevikNative.CreateBrushSetting());
+		_brushController = new NativeBrushControllerHandle(AlmevikNative.CreateBrushController(mask.NativeMask, _brushSetting.op_MemberSelection()));
+	}
 
 	public static BrushModeEnum ToBrushModeEnum(almevik.BrushMode mode)
 	{
@@ -625,6 +680,14 @@ public class NativeMaskImageHandle : SafeHandleZeroOrMinusOneIsInvalid
 		_gcPressure = 0uL;
 	}
 
+	[SecurityCritical]
+	internal unsafe NativeMaskImageHandle(std.LnHandle* box)
+		: this()
+	{
+		pPtr = box;
+		handle = (IntPtr)box;
+	}
+
 	public void SetGCPressure(ulong gcPressure)
 	{
 		RemoveGCPressure();
@@ -684,6 +747,14 @@ public class NativeMaskDataHandle : SafeHandleZeroOrMinusOneIsInvalid
 		_gcPressure = 0uL;
 	}
 
+	[SecurityCritical]
+	internal unsafe NativeMaskDataHandle(std.AskHandle* box)
+		: this()
+	{
+		pPtr = box;
+		handle = (IntPtr)box;
+	}
+
 	public void SetGCPressure(ulong gcPressure)
 	{
 		RemoveGCPressure();
@@ -712,8 +783,26 @@ public partial class AlmevikMaskImage : IAlmevikMaskImage, ICommonImage
 	/// </summary>
 	private IntRect _requestedRectangle;
 
+	public unsafe AlmevikMaskImage(int width, int height)
+	{
+		_maskImage = new NativeMaskImageHandle(AlmevikNative.CreateMaskImage(width, height));
+		_maskData = new NativeMaskDataHandle(AlmevikNative.GetMaskData(_maskImage.op_MemberSelection()));
+	}
+
+	internal unsafe almevik.MaskImage* NativeMask => _maskImage.op_MemberSelection();
+
 	private void Destructor()
 	{
+	}
+
+	private unsafe uint VisualWidth()
+	{
+		return (uint)Module1.pcm(_maskData.op_MemberSelection());
+	}
+
+	private unsafe uint VisualHeight()
+	{
+		return (uint)Module1.pcl(_maskData.op_MemberSelection());
 	}
 
 	public virtual unsafe int GetWidth()
@@ -757,10 +846,11 @@ public partial class AlmevikMaskImage : IAlmevikMaskImage, ICommonImage
 	}
 
 	/// <summary>
-	/// Does nothing; the given mask is neither read nor changed.
+	/// Unites the given mask into this one; the given mask is read, not changed.
 	/// </summary>
-	public virtual void UnionWithMask(IAlmevikMaskImage mask)
+	public virtual unsafe void UnionWithMask(IAlmevikMaskImage mask)
 	{
+		AlmevikNative.UniteMasks(_maskImage.op_MemberSelection(), ((AlmevikMaskImage)mask).NativeMask);
 	}
 
 	public virtual unsafe int ZeroPixelsCount()
@@ -872,6 +962,14 @@ public class NativeCloneAndStampHandle : SafeHandleZeroOrMinusOneIsInvalid
 		_gcPressure = 0uL;
 	}
 
+	[SecurityCritical]
+	internal unsafe NativeCloneAndStampHandle(std.NativeCloneAndStampBox* box)
+		: this()
+	{
+		pPtr = box;
+		handle = (IntPtr)box;
+	}
+
 	public void SetGCPressure(ulong gcPressure)
 	{
 		RemoveGCPressure();
@@ -900,6 +998,14 @@ public class AlmevikCloneAndStampController : IDisposable
 	private IResultFactory _factory;
 
 	private IConvertImageHelper _helper;
+
+	public unsafe AlmevikCloneAndStampController(IResultFactory factory, IConvertImageHelper helper)
+	{
+		_brushSetting = new NativeBrushSettingHandle(AlmevikNative.CreateBrushSetting());
+		_controller = new NativeCloneAndStampHandle(AlmevikNative.CreateCloneAndStampController(_brushSetting.op_MemberSelection()));
+		_factory = factory;
+		_helper = helper;
+	}
 
 	/// <summary>
 	/// Drops the references to the factory and helper so they can be collected, even if this

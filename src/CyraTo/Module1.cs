@@ -39,7 +39,7 @@ internal partial class Module1 {
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe void delete(void* p0, UInt64 p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint="_cexit", SetLastError=true, CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern void _cexit();
@@ -354,6 +354,310 @@ internal partial class Module1 {
         // The pointer argument actually carries a metadata token; it is resolved within this
         // module to a callable function pointer.
         return (delegate*<void*>)GetThisModuleHandle().ResolveMethodHandle((int)(nint)methodToken).GetFunctionPointer().ToPointer();
+    }
+    // The C++ runtime's start-up state and functions that the start-up part above uses.
+    [FixedAddressValueType]
+    internal static bool mwm;
+    [FixedAddressValueType]
+    internal static bool mws;
+    [FixedAddressValueType]
+    internal static bool mwk;
+    [FixedAddressValueType]
+    internal static bool mwp;
+    [FixedAddressValueType]
+    internal static int mwn;
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* myt;
+    [FixedAddressValueType]
+    internal static unsafe delegate*<void>* myx;
+    [FixedAddressValueType]
+    internal static UInt64 myu;
+    [FixedAddressValueType]
+    internal static unsafe void* mzx;
+    [FixedAddressValueType]
+    internal static __scrt_native_startup_state __scrt_current_native_startup_state;
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern bool ubg();
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern bool ubh();
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void uby(i.LanguageSupport* p0);
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ubk();
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ucb();
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void uco(object p0);
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern object ucp();
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ucq();
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void udb(std._Fac_node* p0);
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void udf();
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe int _atexit_m(delegate*<void> p0);
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern unsafe void __ehvec_dtor(void* p0, UInt64 p1, UInt64 p2, delegate*<void*, void> p3);
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void RegisterModuleUninitializer(EventHandler p0);
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void _app_exit_callback();
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void _exit_callback();
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ThrowModuleLoadHandlerException(Exception p0, Exception p1);
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static extern void ThrowModuleLoadExceptionWithInner(string p0, Exception p1);
+
+    // Functions of the native engine.
+    [DllImport("almevik", EntryPoint = "uln", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern int uln(almevik.BaseImage* image);
+    [DllImport("almevik", EntryPoint = "ulj", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern int ulj(almevik.BaseImage* image);
+    [DllImport("almevik", EntryPoint = "ulk", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern int ulk(almevik.BaseImage* image);
+    [DllImport("almevik", EntryPoint = "oti", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void oti(std.LjHandle* box, uint flags);
+    [DllImport("almevik", EntryPoint = "oth", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void oth(std.LwHandle* box, uint flags);
+    [DllImport("almevik", EntryPoint = "ugx", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void ugx(almevik.BaseLayer* layer);
+    [DllImport("almevik", EntryPoint = "ugz", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern bool ugz(almevik.BaseLayer* layer);
+    [DllImport("almevik", EntryPoint = "uha", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uha(almevik.BaseLayer* layer, bool flag);
+    [DllImport("almevik", EntryPoint = "uhb", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern int uhb(almevik.BaseLayer* layer);
+    [DllImport("almevik", EntryPoint = "uhc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern float uhc(almevik.BaseLayer* layer);
+    [DllImport("almevik", EntryPoint = "uhd", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uhd(almevik.BaseLayer* layer, float opacity);
+    [DllImport("almevik", EntryPoint = "uhf", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uhf(almevik.BaseLayer* layer, float amount);
+    [DllImport("almevik", EntryPoint = "uhg", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern float uhg(almevik.BaseLayer* layer);
+    [DllImport("almevik", EntryPoint = "ugp", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern almevik.BlendModeType ugp(almevik.BaseLayer* layer);
+    [DllImport("almevik", EntryPoint = "ugq", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void ugq(almevik.BaseLayer* layer, almevik.BlendModeType mode);
+    [DllImport("almevik", EntryPoint = "oyd", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void oyd(std.NativeBrushControllerBox* box, uint flags);
+    [DllImport("almevik", EntryPoint = "oyc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void oyc(std.NativeBrushSettingBox* box, uint flags);
+    [DllImport("almevik", EntryPoint = "oyb", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void oyb(std.LnHandle* box, uint flags);
+    [DllImport("almevik", EntryPoint = "oya", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void oya(std.AskHandle* box, uint flags);
+    [DllImport("almevik", EntryPoint = "oxz", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void oxz(std.NativeCloneAndStampBox* box, uint flags);
+    [DllImport("almevik", EntryPoint = "oxy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void oxy(std.AsmHandle* box, uint flags);
+    [DllImport("almevik", EntryPoint = "uoi", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uoi(almevik.BrushController* controller);
+    [DllImport("almevik", EntryPoint = "uoj", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uoj(almevik.BrushController* controller);
+    [DllImport("almevik", EntryPoint = "uok", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uok(almevik.BrushController* controller);
+    [DllImport("almevik", EntryPoint = "uoo", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uoo(almevik.BrushController* controller);
+    [DllImport("almevik", EntryPoint = "uoq", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uoq(almevik.BaseBrushController* controller, almevik.BrushMode mode);
+    [DllImport("almevik", EntryPoint = "uop", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern almevik.BrushMode uop(almevik.BaseBrushController* controller);
+    [DllImport("almevik", EntryPoint = "upx", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void upx(almevik.CloneAndStampController* controller);
+    [DllImport("almevik", EntryPoint = "upr", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void upr(almevik.CloneAndStampController* controller);
+    [DllImport("almevik", EntryPoint = "und", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern int und(almevik.NativeMaskImageBase* mask);
+    [DllImport("almevik", EntryPoint = "unc", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern int unc(almevik.NativeMaskImageBase* mask);
+    [DllImport("almevik", EntryPoint = "unb", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern ulong unb(almevik.NativeMaskImageBase* mask);
+    [DllImport("almevik", EntryPoint = "umy", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern ulong umy(almevik.NativeMaskImageBase* mask);
+    [DllImport("almevik", EntryPoint = "umz", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern ulong umz(almevik.NativeMaskImageBase* mask);
+    [DllImport("almevik", EntryPoint = "uhh", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uhh(almevik.MaskImage* mask);
+    [DllImport("almevik", EntryPoint = "uhi", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uhi(almevik.MaskImage* mask);
+    [DllImport("almevik", EntryPoint = "uhj", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uhj(almevik.MaskImage* mask, float value);
+    [DllImport("almevik", EntryPoint = "uhk", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uhk(almevik.MaskImage* mask);
+    [DllImport("almevik", EntryPoint = "ung", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern ulong ung(almevik.MaskImage* mask);
+    [DllImport("almevik", EntryPoint = "pci", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern uint pci(almevik.mx* data);
+    [DllImport("almevik", EntryPoint = "pch", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern uint pch(almevik.mx* data);
+    [DllImport("almevik", EntryPoint = "pcg", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern uint pcg(almevik.mx* data);
+    [DllImport("almevik", EntryPoint = "pcj", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void* pcj(almevik.mx* data);
+    [DllImport("almevik", EntryPoint = "pcm", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern int pcm(almevik.NativeMaskImageBase* mask);
+    [DllImport("almevik", EntryPoint = "pcl", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern int pcl(almevik.NativeMaskImageBase* mask);
+    [DllImport("almevik", EntryPoint = "pck", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern ulong pck(almevik.NativeMaskImageBase* mask);
+    [DllImport("almevik", EntryPoint = "pcn", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern float* pcn(almevik.NativeMaskImageBase* mask);
+    [DllImport("almevik", EntryPoint = "ued", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void ued(almevik.NativePoint* value, int x, int y);
+    [DllImport("almevik", EntryPoint = "ueb", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void ueb(almevik.NativePointF* value, float x, float y);
+    [DllImport("almevik", EntryPoint = "uee", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uee(almevik.NativeSize* value, int width, int height);
+    [DllImport("almevik", EntryPoint = "uec", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void uec(almevik.NativeRect* value, int x, int y, int width, int height);
+    [DllImport("almevik", EntryPoint = "nir", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void nir(NativeProfile* box, uint flags);
+    [DllImport("almevik", EntryPoint = "nip", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void nip(std.fv* box, uint flags);
+    [DllImport("almevik", EntryPoint = "nio", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void nio(almevik.FxHandle* box, uint flags);
+    [DllImport("almevik", EntryPoint = "syx", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void syx(std.NativeStateLayer* box, uint flags);
+    [DllImport("almevik", EntryPoint = "tig", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void tig(std.ddl* box, uint flags);
+    [DllImport("almevik", EntryPoint = "ywu", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void ywu(almevik.ImageProcessorSettings* destination, almevik.ImageProcessorSettings* source);
+    [DllImport("almevik", EntryPoint = "owe", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [MethodImplAttribute(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
+    unsafe internal static extern void owe(almevik.ImageProcessorSettings* settings);
+
+    // Each box holds its native object pointer in its first field.
+    internal static unsafe almevik.Image* GetImageFromLl(std.LlHandle* self)
+    {
+        return *(almevik.Image**)self;
+    }
+
+    internal static unsafe almevik.ImageLayer* GetImageLayerFromVw(std.NativeLayerRef* self)
+    {
+        return *(almevik.ImageLayer**)self;
+    }
+
+    internal static unsafe almevik.MaskImage* GetMaskImageFromUt(std.NativeMaskImageRef* self)
+    {
+        return *(almevik.MaskImage**)self;
+    }
+
+    internal static unsafe almevik.mx* GetMxFromLi(std.li* self)
+    {
+        return *(almevik.mx**)self;
+    }
+
+    internal static unsafe almevik.ImageProcessor* GetProcessorFromAtd(std.AtdHandle* self)
+    {
+        return *(almevik.ImageProcessor**)self;
+    }
+
+    internal static unsafe almevik.StateLayer* GetStateLayerPointer(std.NativeContext* self)
+    {
+        return *(almevik.StateLayer**)self;
+    }
+
+    internal static unsafe almevik.StateTemplate* GetStateTemplatePointer(std.ddo* self)
+    {
+        return *(almevik.StateTemplate**)self;
+    }
+
+    internal static unsafe almevik.NativeMaskImageBase* pfu(std.NativeMaskDataRef* self)
+    {
+        return *(almevik.NativeMaskImageBase**)self;
+    }
+
+    internal static unsafe almevik.BrushSetting* GetBrushSetting(std.NativeBrushSettingRef* self)
+    {
+        return *(almevik.BrushSetting**)self;
+    }
+
+    internal static unsafe almevik.BrushController* GetBrushController(std.NativeBrushControllerRef* self)
+    {
+        return *(almevik.BrushController**)self;
+    }
+
+    internal static unsafe almevik.CloneAndStampController* GetCloneAndStampController(std.NativeCloneAndStampRef* self)
+    {
+        return *(almevik.CloneAndStampController**)self;
     }
 }
 namespace CyraTo {

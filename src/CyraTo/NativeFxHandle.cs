@@ -50,6 +50,14 @@ namespace CyraTo
 			_gcPressure = 0uL;
 		}
 
+		[SecurityCritical]
+		internal unsafe NativeFxHandle(FxHandle* box)
+			: this()
+		{
+			pPtr = box;
+			handle = (IntPtr)box;
+		}
+
 		public void SetGCPressure(ulong gcPressure)
 		{
 			RemoveGCPressure();
