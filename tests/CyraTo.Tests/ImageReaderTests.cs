@@ -53,7 +53,7 @@ namespace CyraTo.Tests
         }
 
         [Fact]
-        public void CancelLoadCancelsOnlyThatTask()
+        public void CancelLoadAndCancelAllTasksCancelWaitingTasks()
         {
             string path = Caller.WritePpm(2, 2);
             using (AlmevikImageReader reader = Caller.Reader())
@@ -67,25 +67,16 @@ namespace CyraTo.Tests
                 Assert.Equal(AlmevikImageLoadStateEnum.Loaded, second.GetLoadState());
                 reader.CancelLoad(2);
                 Assert.Equal(AlmevikImageLoadStateEnum.Loaded, second.GetLoadState());
-                first.Dispose();
-                second.Dispose();
-            }
-        }
 
-        [Fact]
-        public void CancelAllTasksCancelsEveryWaitingTask()
-        {
-            string path = Caller.WritePpm(2, 2);
-            using (AlmevikImageReader reader = Caller.Reader())
-            {
-                AlmevikImage first = Caller.Image(reader.OpenImage(path, 1));
-                AlmevikImage second = Caller.Image(reader.OpenImage(path, 2));
+                AlmevikImage third = Caller.Image(reader.OpenImage(path, 3));
+                AlmevikImage fourth = Caller.Image(reader.OpenImage(path, 4));
                 reader.CancelAllTasks();
-
-                Assert.Equal(AlmevikImageLoadStateEnum.Cancelled, first.GetLoadState());
-                Assert.Equal(AlmevikImageLoadStateEnum.Cancelled, second.GetLoadState());
-                first.Dispose();
-                second.Dispose();
+                Assert.Equal(AlmevikImageLoadStateEnum.Cancelled, third.GetLoadState());
+                Assert.Equal(AlmevikImageLoadStateEnum.Cancelled, fourth.GetLoadState());
+                foreach (AlmevikImage image in new[] { first, second, third, fourth })
+                {
+                    image.Dispose();
+                }
             }
         }
 
