@@ -150,7 +150,7 @@ internal static partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool AreRefHoldersDEqual(std.fj* _Left, std.fj* _Right)
     {
-        return *(long*)_Left != *(long*)_Right;
+        return *(long*)_Left == *(long*)_Right;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]

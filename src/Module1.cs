@@ -731,8 +731,8 @@ internal partial class Module1
     /// <summary>
     /// Sorts optional data by its runtime type, and the first match wins. A null argument fails
     /// every "is" test and falls through to the last line. Only an exact List&lt;float&gt;, a
-    /// string or the listed tuple list type is recognised; other lists, such as List&lt;double&gt;,
-    /// are not.
+    /// string, the listed tuple list type or a float is recognised; other types, such as
+    /// List&lt;double&gt; or a double, are not.
     /// </summary>
     internal static CyraTo.OptionalDataEnum GetOptionalDataType(object data)
     {
@@ -742,7 +742,7 @@ internal partial class Module1
             return CyraTo.OptionalDataEnum.String;
         if (data is List<Tuple<string, Dictionary<string, float>>>)
             return CyraTo.OptionalDataEnum.ArrayParameter;
-        return data is string ? CyraTo.OptionalDataEnum.Real : CyraTo.OptionalDataEnum.None;
+        return data is float ? CyraTo.OptionalDataEnum.Real : CyraTo.OptionalDataEnum.None;
     }
 
 
