@@ -361,13 +361,6 @@ typedef struct brush_controller {
     mask *mask;
 } brush_controller;
 
-typedef struct clone_controller {
-    controller base;
-    int has_source;
-    int strokes;
-    int preview;
-} clone_controller;
-
 static void setting_destroy(obj *o) { free(o); }
 
 box *CreateBrushSetting(void)
@@ -409,9 +402,9 @@ box *CreateBrushController(mask *m, setting *s)
 
 box *CreateCloneAndStampController(setting *s)
 {
-    clone_controller *c = obj_new(sizeof *c, clone_controller_destroy);
-    controller_init(&c->base, s);
-    return box_new(&c->base.o);
+    controller *c = obj_new(sizeof *c, clone_controller_destroy);
+    controller_init(c, s);
+    return box_new(&c->o);
 }
 
 void uoq(controller *c, int mode) { c->mode = mode; }
@@ -425,11 +418,6 @@ void uoo(brush_controller *c)
     for (size_t i = 0; i < area(c->mask); i++) c->mask->values[i] *= c->base.setting->density;
 }
 
-void upx(clone_controller *c)
-{
-    c->base.mode = BRUSH;
-    c->has_source = 0;
-    c->strokes = 0;
-    c->preview = 0;
-}
-void upr(clone_controller *c) { c->preview = 0; }
+/* The stand-in keeps no clone source, strokes or preview: reset restores the brush mode alone. */
+void upx(controller *c) { c->mode = BRUSH; }
+void upr(controller *c) { (void)c; }
