@@ -15,7 +15,6 @@ namespace CyraTo
         {
             if (!IsInvalid)
             {
-                NativeProfile* pPtr = this.pPtr;
                 if (pPtr != null)
                 {
                     Module1.nir(pPtr, 1u);
@@ -31,10 +30,9 @@ namespace CyraTo
         [System.Security.SecurityCritical]
         protected void RemoveGCPressure()
         {
-            ulong gcPressure = _gcPressure;
-            if (gcPressure != 0)
+            if (_gcPressure != 0)
             {
-                GC.RemoveMemoryPressure((long)gcPressure);
+                GC.RemoveMemoryPressure((long)_gcPressure);
             }
             // Zeroing after removal makes a second call report nothing, so pressure is never
             // removed twice.

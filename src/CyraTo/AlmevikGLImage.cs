@@ -43,7 +43,7 @@ namespace CyraTo
             // Only an explicit Dispose releases the native image.
             if (disposing)
             {
-                ((IDisposable)_image_data).Dispose();
+                _image_data.Dispose();
             }
         }
 

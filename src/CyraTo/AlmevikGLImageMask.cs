@@ -82,7 +82,7 @@ namespace CyraTo
         /// </summary>
         internal override unsafe void* getData()
         {
-            return (void*)Module1.pcn(this._image_data.op_MemberSelection());
+            return Module1.pcn(this._image_data.op_MemberSelection());
         }
 
         public void Dispose()
@@ -104,7 +104,7 @@ namespace CyraTo
         {
             if (disposing)
             {
-                ((IDisposable)_image_data).Dispose();
+                _image_data.Dispose();
             }
         }
 

@@ -47,12 +47,10 @@ public class NativeImageHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	protected void RemoveGCPressure()
 	{
-		// Takes the stored value first and zeroes it afterwards, so calling this twice removes the
-		// pressure only once.
-		ulong num = _gcPressure;
-		if (num > 0u)
+		// Zeroes the stored value afterwards, so calling this twice removes the pressure only once.
+		if (_gcPressure > 0u)
 		{
-			GC.RemoveMemoryPressure((long)num);
+			GC.RemoveMemoryPressure((long)_gcPressure);
 		}
 		_gcPressure = 0uL;
 	}
@@ -192,10 +190,9 @@ public class NativeImageLayerHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	protected void RemoveGCPressure()
 	{
-		ulong num = _gcPressure;
-		if (num > 0u)
+		if (_gcPressure > 0u)
 		{
-			GC.RemoveMemoryPressure((long)num);
+			GC.RemoveMemoryPressure((long)_gcPressure);
 		}
 		_gcPressure = 0uL;
 	}
@@ -302,12 +299,12 @@ public class AlmevikImageLayer : IAlmevikBaseLayer, IDisposable
 
 	public virtual unsafe AlmevikBlendMode GetBlendMode()
 	{
-		return (AlmevikBlendMode)Module1.ugp((almevik.BaseLayer*)_imageLayer.op_MemberSelection());
+		return Module1.ugp((almevik.BaseLayer*)_imageLayer.op_MemberSelection());
 	}
 
 	public virtual unsafe void SetBlendMode(AlmevikBlendMode blendMode)
 	{
-		Module1.ugq((almevik.BaseLayer*)_imageLayer.op_MemberSelection(), (almevik.BlendModeType)blendMode);
+		Module1.ugq((almevik.BaseLayer*)_imageLayer.op_MemberSelection(), blendMode);
 	}
 
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -388,10 +385,9 @@ public class NativeBrushControllerHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	protected void RemoveGCPressure()
 	{
-		ulong num = _gcPressure;
-		if (num > 0u)
+		if (_gcPressure > 0u)
 		{
-			GC.RemoveMemoryPressure((long)num);
+			GC.RemoveMemoryPressure((long)_gcPressure);
 		}
 		_gcPressure = 0uL;
 	}
@@ -455,10 +451,9 @@ public class NativeBrushSettingHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	protected void RemoveGCPressure()
 	{
-		ulong num = _gcPressure;
-		if (num > 0u)
+		if (_gcPressure > 0u)
 		{
-			GC.RemoveMemoryPressure((long)num);
+			GC.RemoveMemoryPressure((long)_gcPressure);
 		}
 		_gcPressure = 0uL;
 	}
@@ -513,15 +508,14 @@ public class AlmevikBrushController : IDisposable
 
 	public static BrushModeEnum ToBrushModeEnum(almevik.BrushMode mode)
 	{
-		almevik.BrushMode brushMode = mode;
 		// Anything other than Brush or Erase maps to EraseDodgeNBurn, including values the switch
 		// does not list.
-		return (brushMode switch
+		return mode switch
 		{
 			almevik.BrushMode.Brush => BrushModeEnum.Brush, 
 			almevik.BrushMode.Erase => BrushModeEnum.Erase, 
 			_ => BrushModeEnum.EraseDodgeNBurn, 
-		});
+		};
 	}
 
 	private void Destructor()
@@ -571,21 +565,16 @@ public class AlmevikBrushController : IDisposable
 
 	public unsafe BrushModeEnum GetBrushMode()
 	{
-		BrushModeEnum result;
 		// Matches ToBrushModeEnum: unknown native modes read back as EraseDodgeNBurn.
 		switch (Module1.uop((almevik.BaseBrushController*)_brushController.op_MemberSelection()))
 		{
 		case almevik.BrushMode.Brush:
-			result = BrushModeEnum.Brush;
-			break;
+			return BrushModeEnum.Brush;
 		case almevik.BrushMode.Erase:
-			result = BrushModeEnum.Erase;
-			break;
+			return BrushModeEnum.Erase;
 		default:
-			result = BrushModeEnum.EraseDodgeNBurn;
-			break;
+			return BrushModeEnum.EraseDodgeNBurn;
 		}
-		return result;
 	}
 
 	public void SetImageOrientation(ImageOrientationEnum imageOrientation)
@@ -663,10 +652,9 @@ public class NativeMaskImageHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	protected void RemoveGCPressure()
 	{
-		ulong num = _gcPressure;
-		if (num > 0u)
+		if (_gcPressure > 0u)
 		{
-			GC.RemoveMemoryPressure((long)num);
+			GC.RemoveMemoryPressure((long)_gcPressure);
 		}
 		_gcPressure = 0uL;
 	}
@@ -730,10 +718,9 @@ public class NativeMaskDataHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	protected void RemoveGCPressure()
 	{
-		ulong num = _gcPressure;
-		if (num > 0u)
+		if (_gcPressure > 0u)
 		{
-			GC.RemoveMemoryPressure((long)num);
+			GC.RemoveMemoryPressure((long)_gcPressure);
 		}
 		_gcPressure = 0uL;
 	}
@@ -945,10 +932,9 @@ public class NativeCloneAndStampHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	protected void RemoveGCPressure()
 	{
-		ulong num = _gcPressure;
-		if (num > 0u)
+		if (_gcPressure > 0u)
 		{
-			GC.RemoveMemoryPressure((long)num);
+			GC.RemoveMemoryPressure((long)_gcPressure);
 		}
 		_gcPressure = 0uL;
 	}
@@ -1251,19 +1237,18 @@ public class AlmevikFlipRotateHelper
 	/// </summary>
 	public static float GetFlipRotateAngle(float angle, ImageOrientationEnum imageOrientation)
 	{
-		ImageOrientationEnum imageOrientationEnum = imageOrientation;
-		return (imageOrientationEnum switch
+		return imageOrientation switch
 		{
 			ImageOrientationEnum.TopLeftSide => angle, 
 			ImageOrientationEnum.TopRightSide => -angle, 
-			ImageOrientationEnum.BottomRightSide => angle - 3.1415927f, 
-			ImageOrientationEnum.BottomLeftSide => -angle - 3.1415927f, 
-			ImageOrientationEnum.LeftSideTop => -angle - 4.712389f, 
-			ImageOrientationEnum.RightSideTop => angle - 1.5707964f, 
-			ImageOrientationEnum.RightSideBottom => -angle - 1.5707964f, 
-			ImageOrientationEnum.LeftSideBottom => angle - 4.712389f, 
+			ImageOrientationEnum.BottomRightSide => angle - (float)Math.PI, 
+			ImageOrientationEnum.BottomLeftSide => -angle - (float)Math.PI, 
+			ImageOrientationEnum.LeftSideTop => -angle - (float)(Math.PI * 1.5), 
+			ImageOrientationEnum.RightSideTop => angle - (float)(Math.PI / 2), 
+			ImageOrientationEnum.RightSideBottom => -angle - (float)(Math.PI / 2), 
+			ImageOrientationEnum.LeftSideBottom => angle - (float)(Math.PI * 1.5), 
 			_ => angle, 
-		});
+		};
 	}
 }
 public class ImageProcessorSettingsWrapper
@@ -1309,10 +1294,9 @@ public class NativeImageProcessorHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	protected void RemoveGCPressure()
 	{
-		ulong num = _gcPressure;
-		if (num > 0u)
+		if (_gcPressure > 0u)
 		{
-			GC.RemoveMemoryPressure((long)num);
+			GC.RemoveMemoryPressure((long)_gcPressure);
 		}
 		_gcPressure = 0uL;
 	}

@@ -17,10 +17,9 @@ namespace CyraTo
 		{
 			if (!base.IsInvalid)
 			{
-				std.fv* ptr = pPtr;
-				if (ptr != null)
+				if (pPtr != null)
 				{
-					Module1.nip(ptr, 1u);
+					Module1.nip(pPtr, 1u);
 				}
 				// Zeroing the handle makes IsInvalid true, so a second release skips both the
 				// native free and the pressure removal.
@@ -33,10 +32,9 @@ namespace CyraTo
 		[SecurityCritical]
 		protected void RemoveGCPressure()
 		{
-			ulong gCPressure = _gcPressure;
-			if (gCPressure > 0)
+			if (_gcPressure > 0)
 			{
-				GC.RemoveMemoryPressure((long)gCPressure);
+				GC.RemoveMemoryPressure((long)_gcPressure);
 			}
 			_gcPressure = 0uL;
 		}

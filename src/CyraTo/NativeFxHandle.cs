@@ -19,10 +19,9 @@ namespace CyraTo
 		{
 			if (!base.IsInvalid)
 			{
-				FxHandle* ptr = pPtr;
-				if (ptr != null)
+				if (pPtr != null)
 				{
-					Module1.nio(ptr, 1u);
+					Module1.nio(pPtr, 1u);
 				}
 				base.handle = IntPtr.Zero;
 				RemoveGCPressure();
@@ -33,10 +32,9 @@ namespace CyraTo
 		[SecurityCritical]
 		protected void RemoveGCPressure()
 		{
-			ulong gCPressure = _gcPressure;
-			if (gCPressure > 0)
+			if (_gcPressure > 0)
 			{
-				GC.RemoveMemoryPressure((long)gCPressure);
+				GC.RemoveMemoryPressure((long)_gcPressure);
 			}
 			_gcPressure = 0uL;
 		}

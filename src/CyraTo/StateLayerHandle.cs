@@ -20,10 +20,9 @@ namespace CyraTo
             // success so the runtime never treats release as failed.
             if (!IsInvalid)
             {
-                std.NativeStateLayer* unaccounted = pPtr;
-                if (unaccounted != null)
+                if (pPtr != null)
                 {
-                    Module1.syx(unaccounted, 1u);
+                    Module1.syx(pPtr, 1u);
                 }
                 // Clearing the handle before removing pressure keeps a repeated release from
                 // freeing the native layer twice.
@@ -36,10 +35,9 @@ namespace CyraTo
         [SecurityCritical]
         protected void RemoveGCPressure()
         {
-            ulong tostoreStrm = _gcPressure;
-            if (tostoreStrm > 0)
+            if (_gcPressure > 0)
             {
-                GC.RemoveMemoryPressure((long)tostoreStrm);
+                GC.RemoveMemoryPressure((long)_gcPressure);
             }
             // Zeroing afterwards means a second call removes nothing, so pressure is never removed
             // twice.

@@ -25,10 +25,9 @@ namespace CyraTo
 			// reaches the native release, even when pPtr is set.
 			if (!base.IsInvalid)
 			{
-				std.ddl* ptr = pPtr;
-				if (null != ptr)
+				if (pPtr != null)
 				{
-					Module1.tig(ptr, 1u);
+					Module1.tig(pPtr, 1u);
 				}
 				// Clearing handle makes IsInvalid true, so a second ReleaseHandle call skips the
 				// native release and the pressure removal.
@@ -45,10 +44,9 @@ namespace CyraTo
 		{
 			// Removes exactly what was last added. Resetting to 0 afterwards keeps repeated calls
 			// from removing the same amount twice.
-			ulong gcPressure = _gcPressure;
-			if (gcPressure > 0)
+			if (_gcPressure > 0)
 			{
-				GC.RemoveMemoryPressure((long)gcPressure);
+				GC.RemoveMemoryPressure((long)_gcPressure);
 			}
 			_gcPressure = 0uL;
 		}
@@ -117,7 +115,7 @@ namespace CyraTo
 				}
 				finally
 				{
-					((IDisposable)_stateTemplate).Dispose();
+					_stateTemplate.Dispose();
 				}
 			}
 		}
