@@ -47,15 +47,16 @@ internal partial class Module1 {
     internal static unsafe int NoOpExitCallback(void* cookie) {
         // Keeps the callback body non-empty; the call has no effect on the result, which is always
         // 0.
-        GC.KeepAlive(2147483647);
+        GC.KeepAlive(int.MaxValue);
         return 0;
     }
     /// <summary>
-    /// True when either native condition holds, the second only while native startup has not begun.
+    /// True while the per-process or the native part is not yet initialised, the native part only
+    /// while native startup has not begun.
     /// </summary>
     [SecuritySafeCritical]
-    internal static bool CanRunNativeExit() => ((ubg() && !mwm) || (ubh() && !mws && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized) ? 1 : 0) != 0;
-    internal static bool GetStartupFlag() => mwk;
+    internal static bool NeedsInitialization() => (HasPerProcess() && !InitializedPerProcess) || (HasNative() && !InitializedNative && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
+    internal static bool GetStartupFlag() => StartupFlag;
     internal static void ResetUnloadRegistered() {
         UnloadRegistered = 0;
     }
@@ -78,13 +79,13 @@ internal partial class Module1 {
         UnloadStage = i.Progress.NotStarted;
     }
     [SecuritySafeCritical]
-    internal static unsafe void FailDefaultAppDomainInit(i.LanguageSupport* support) {
+    internal static unsafe void InitializeDefaultAppDomain(i.LanguageSupport* support) {
         SetGCHandleTarget((GCHandleSlot*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        ubk();
+        InitializeDefaultDomain();
     }
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FailUnloadRegistration(i.LanguageSupport* support) {
+    internal static unsafe void InitializeUninitializer(i.LanguageSupport* support) {
         SetGCHandleTarget((GCHandleSlot*)support, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer((EventHandler)OnProcessExit);
     }
@@ -95,15 +96,15 @@ internal partial class Module1 {
     [SecurityCritical]
     internal static unsafe int CleanupNativeExit(void* cookie) {
         _exit_callback();
-        mwm = false;
-        // The native runtime is torn down and its startup state reset only when the flag mwp says
-        // this path owns it; the flag is cleared so a second call skips it.
-        if (mwp) {
+        InitializedPerProcess = false;
+        // The native runtime is torn down and its startup state reset only when it was initialised
+        // by the module constructor; the flag is cleared so a second call skips it.
+        if (InitializedNativeFromCCTOR) {
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            mwp = false;
+            InitializedNativeFromCCTOR = false;
         }
-        mws = false;
+        InitializedNative = false;
         return 0;
     }
     [SecurityCritical]
@@ -114,11 +115,12 @@ internal partial class Module1 {
         // caller through, so a repeated exit event does not decrement the shared counter twice.
         if (UnloadRegistered != 0 && Interlocked.Exchange(ref ExitCalled, 1) == 0) {
             // Decide whether this is the last user before running exit callbacks, so the final
-            // cleanup in ucb happens only after this domain's own callbacks have run.
-            var isLast = Interlocked.Decrement(ref mwn) == 0;
+            // cleanup in UninitializeDefaultDomain happens only after this domain's own callbacks
+            // have run.
+            var isLast = Interlocked.Decrement(ref AllDomainsCount) == 0;
             ExitAppDomain();
             if (isLast) {
-                ucb();
+                UninitializeDefaultDomain();
             }
         }
     }
@@ -129,10 +131,10 @@ internal partial class Module1 {
         // Any exception raised while undoing the load is reported together with the original load
         // failure rather than replacing it.
         try {
-            var isLast = Interlocked.Decrement(ref mwn) == 0;
+            var isLast = Interlocked.Decrement(ref AllDomainsCount) == 0;
             ExitAppDomain();
             if (isLast) {
-                ucb();
+                UninitializeDefaultDomain();
             }
         } catch (Exception exception) {
             ThrowModuleLoadHandlerException(innerException, exception);
@@ -164,10 +166,10 @@ internal partial class Module1 {
             // short by an asynchronous abort between the increment and setting the flag.
             try {
             } finally {
-                Interlocked.Increment(ref mwn);
+                Interlocked.Increment(ref AllDomainsCount);
                 incremented = true;
             }
-            uby(support);
+            InitializeLanguageSupport(support);
         } catch (Exception exception) {
             if (incremented) {
                 ReleaseOnFailure(support, exception);
@@ -217,13 +219,13 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe void SetExitHandleTarget(object value) {
-        // Clears the stored handle before storing the new value through uco.
+        // Clears the stored handle before storing the new value through SetLockObject.
         ExitHandle = null;
-        uco(value);
+        SetLockObject(value);
     }
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static bool HasLockObject() => ucp() != null;
+    internal static bool HasLockObject() => GetLockObject() != null;
     /// <summary>
     /// Creates the lock object on first use and counts nested initialisations; the count restarts
     /// at 0 whenever a new lock object is made.
@@ -240,22 +242,22 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void DecrementLockDepth() {
-        // The lock object is released through ucq only when the count returns to 0, so calls must
-        // be balanced with EnsureLockObject.
+        // The lock object is released through DestroyLockObject only when the count returns to 0,
+        // so calls must be balanced with EnsureLockObject.
         InitCount--;
         if (InitCount == 0) {
-            ucq();
+            DestroyLockObject();
         }
     }
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void EnterLock() {
-        Monitor.Enter(ucp());
+        Monitor.Enter(GetLockObject());
     }
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitLock() {
-        Monitor.Exit(ucp());
+        Monitor.Exit(GetLockObject());
     }
     [DebuggerStepThrough]
     [SecurityCritical]
@@ -298,9 +300,9 @@ internal partial class Module1 {
             // below; the stored pointers are encoded, and the end pointer starts equal to the
             // begin pointer, meaning the list is empty.
             IntPtr memory = Marshal.AllocHGlobal(256);
-            myt = (delegate*<void>*)EncodePointer(memory.ToPointer());
-            myx = myt;
-            myu = 32;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(memory.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32;
             result = 1;
         }
         return result;
@@ -320,29 +322,28 @@ internal partial class Module1 {
         return 1;
     }
     internal static unsafe void TidyFacetRegistrations(std._Fac_tidy_reg_t* registration) {
-        if (mzx != null) {
+        if (_Fac_head != null) {
             // Pops each node from the head of the list before releasing it, so the list head never
             // points at freed memory.
             do {
-                std._Fac_node* node = (std._Fac_node*)mzx;
-                mzx = *(std._Fac_node**)mzx;
-                udb(node);
-                // 16 is the size passed for each node when it is freed.
-                delete((void*)node, 16);
-            } while (mzx != null);
+                std._Fac_node* node = (std._Fac_node*)_Fac_head;
+                _Fac_head = *(std._Fac_node**)_Fac_head;
+                DestroyFacetNode(node);
+                delete(node, (ulong)sizeof(std._Fac_node));
+            } while (_Fac_head != null);
         }
     }
     internal static unsafe void* ReleaseFacetNode(std._Fac_node* node, uint flags) {
-        udb(node);
+        DestroyFacetNode(node);
         // Bit 0 of flags decides whether the node's memory is freed as well as cleaned up; the
         // node pointer is returned in either case.
         if ((flags & 1U) != 0) {
-            delete((void*)node, 16);
+            delete(node, (ulong)sizeof(std._Fac_node));
         }
         return node;
     }
     internal static unsafe void RegisterFacetTidy() {
-        _atexit_m((delegate*<void>)(&udf));
+        _atexit_m((delegate*<void>)(&DestroyFacetTidyRegistration));
     }
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle() {
@@ -357,55 +358,55 @@ internal partial class Module1 {
     }
     // The C++ runtime's start-up state and functions that the start-up part above uses.
     [FixedAddressValueType]
-    internal static bool mwm;
+    internal static bool InitializedPerProcess;
     [FixedAddressValueType]
-    internal static bool mws;
+    internal static bool InitializedNative;
     [FixedAddressValueType]
-    internal static bool mwk;
+    internal static bool StartupFlag;
     [FixedAddressValueType]
-    internal static bool mwp;
+    internal static bool InitializedNativeFromCCTOR;
     [FixedAddressValueType]
-    internal static int mwn;
+    internal static int AllDomainsCount;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* myt;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* myx;
+    internal static unsafe delegate*<void>* __onexitend_m;
     [FixedAddressValueType]
-    internal static UInt64 myu;
+    internal static UInt64 __exit_list_size;
     [FixedAddressValueType]
-    internal static unsafe void* mzx;
+    internal static unsafe void* _Fac_head;
     [FixedAddressValueType]
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool ubg();
+    internal static extern bool HasPerProcess();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern bool ubh();
+    internal static extern bool HasNative();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void uby(i.LanguageSupport* p0);
+    internal static extern unsafe void InitializeLanguageSupport(i.LanguageSupport* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ubk();
+    internal static extern void InitializeDefaultDomain();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ucb();
+    internal static extern void UninitializeDefaultDomain();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void uco(object p0);
+    internal static extern void SetLockObject(object p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern object ucp();
+    internal static extern object GetLockObject();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void ucq();
+    internal static extern void DestroyLockObject();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void udb(std._Fac_node* p0);
+    internal static extern unsafe void DestroyFacetNode(std._Fac_node* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern void udf();
+    internal static extern void DestroyFacetTidyRegistration();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe int _atexit_m(delegate*<void> p0);
