@@ -755,7 +755,7 @@ public class NativeMaskDataHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	public unsafe almevik.NativeMaskImageBase* op_MemberSelection()
 	{
-		return Module1.pfu((std.NativeMaskDataRef*)pPtr);
+		return Module1.GetMaskImageBase((std.NativeMaskDataRef*)pPtr);
 	}
 }
 

@@ -641,7 +641,7 @@ internal partial class Module1 {
         return *(almevik.StateTemplate**)self;
     }
 
-    internal static unsafe almevik.NativeMaskImageBase* pfu(std.NativeMaskDataRef* self)
+    internal static unsafe almevik.NativeMaskImageBase* GetMaskImageBase(std.NativeMaskDataRef* self)
     {
         return *(almevik.NativeMaskImageBase**)self;
     }

@@ -96,7 +96,7 @@ namespace CyraTo
 		/// <summary>
 		/// Drops the layers; each keeps its own handle until it is disposed or collected.
 		/// </summary>
-		private void ypd()
+		private void Destructor()
 		{
 			Layers = null;
 		}
@@ -108,10 +108,10 @@ namespace CyraTo
             // finalizer, so a finalizer-driven call leaves it alone.
             if (disposing)
             {
-				// The finally disposes the handle even when ypd throws.
+				// The finally disposes the handle even when Destructor throws.
 				try
 				{
-					ypd();
+					Destructor();
 				}
 				finally
 				{
