@@ -1,8 +1,8 @@
 /*
  * A plain stand-in for the native almevik image engine, which cannot be had: it lets the
  * managed wrappers run. It exports, under the engine's own names, only the functions that the
- * wrappers' jobs reach, and computes from its input. It reads binary Netpbm images (P5, P6)
- * and keeps them as float RGB; masks are single-channel float. It is not the engine.
+ * tests and the example reach, and computes from its input. It reads binary Netpbm images (P5,
+ * P6) and keeps them as float RGB; masks are single-channel float. It is not the engine.
  *
  * Each object sits behind a box whose first field is the object pointer. A box's release
  * function drops the box's reference and, with bit 0 of its flags set, frees the box; the
