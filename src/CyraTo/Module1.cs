@@ -10,17 +10,17 @@ internal partial class Module1 {
     [FixedAddressValueType]
     internal static int ExitCalled;
     [FixedAddressValueType]
-    internal static i.Progress ShutdownStage;
+    internal static CrtImplementationDetails.Progress ShutdownStage;
     [FixedAddressValueType]
-    internal static i.Progress UnloadStage;
+    internal static CrtImplementationDetails.Progress UnloadStage;
     [FixedAddressValueType]
     internal static int UnloadRegistered;
     [FixedAddressValueType]
     internal static bool IsStarted;
     [FixedAddressValueType]
-    internal static i.Progress LoadStage;
+    internal static CrtImplementationDetails.Progress LoadStage;
     [FixedAddressValueType]
-    internal static i.Progress RegisterStage;
+    internal static CrtImplementationDetails.Progress RegisterStage;
     [FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitend_app_domain;
     [FixedAddressValueType]
@@ -67,27 +67,27 @@ internal partial class Module1 {
         IsStarted = false;
     }
     internal static void ResetLoadStage() {
-        LoadStage = i.Progress.NotStarted;
+        LoadStage = CrtImplementationDetails.Progress.NotStarted;
     }
     internal static void ResetShutdownStage() {
-        ShutdownStage = i.Progress.NotStarted;
+        ShutdownStage = CrtImplementationDetails.Progress.NotStarted;
     }
     internal static void ResetRegisterStage() {
-        RegisterStage = i.Progress.NotStarted;
+        RegisterStage = CrtImplementationDetails.Progress.NotStarted;
     }
     internal static void ResetUnloadStage() {
-        UnloadStage = i.Progress.NotStarted;
+        UnloadStage = CrtImplementationDetails.Progress.NotStarted;
     }
     [SecuritySafeCritical]
-    internal static unsafe void InitializeDefaultAppDomain(i.LanguageSupport* support) {
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* support) {
         SetGCHandleTarget((GCHandleSlot*)support, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeDefaultDomain();
     }
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void InitializeUninitializer(i.LanguageSupport* support) {
+    internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* support) {
         SetGCHandleTarget((GCHandleSlot*)support, "The C++ module failed to load during registration for the unload events.\n");
-        RegisterModuleUninitializer((EventHandler)OnProcessExit);
+        RegisterModuleUninitializer(OnProcessExit);
     }
     [SecurityCritical]
     internal static void ExitAppDomain() {
@@ -127,7 +127,7 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
-    internal static unsafe void ReleaseOnFailure(i.LanguageSupport* support, Exception innerException) {
+    internal static unsafe void ReleaseOnFailure(CrtImplementationDetails.LanguageSupport* support, Exception innerException) {
         // Any exception raised while undoing the load is reported together with the original load
         // failure rather than replacing it.
         try {
@@ -141,18 +141,18 @@ internal partial class Module1 {
         }
     }
     [SecurityCritical]
-    internal static unsafe i.LanguageSupport* InitHandleSlot(i.LanguageSupport* support) {
+    internal static unsafe CrtImplementationDetails.LanguageSupport* InitHandleSlot(CrtImplementationDetails.LanguageSupport* support) {
         AllocGCHandle((GCHandleSlot*)support);
         return support;
     }
     [SecurityCritical]
-    internal static unsafe void FreeHandleSlot(i.LanguageSupport* support) {
+    internal static unsafe void FreeHandleSlot(CrtImplementationDetails.LanguageSupport* support) {
         FreeGCHandle((GCHandleSlot*)support);
     }
     [SecurityCritical]
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void InitializeNative(i.LanguageSupport* support) {
+    internal static unsafe void InitializeNative(CrtImplementationDetails.LanguageSupport* support) {
         // Records whether the shared counter was raised, so a failure before the increment does
         // not decrement a count it never took.
         bool incremented = false;
@@ -293,9 +293,8 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe int _initatexit_m() {
-        bool expected = true;
         int result = 0;
-        if (InitLockAndCheck() == expected) {
+        if (InitLockAndCheck()) {
             // 256 bytes hold 32 eight-byte function pointers, matching the capacity of 32 set
             // below; the stored pointers are encoded, and the end pointer starts equal to the
             // begin pointer, meaning the list is empty.
@@ -310,8 +309,7 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe int _initatexit_app_domain() {
-        bool expected = true;
-        if (InitLockAndCheck() == expected) {
+        if (InitLockAndCheck()) {
             // Same layout as _initatexit_m: 256 bytes, room for 32 entries, start and end equal
             // for an empty list. This version returns 1 even when the lock check fails.
             IntPtr memory = Marshal.AllocHGlobal(256);
@@ -343,11 +341,11 @@ internal partial class Module1 {
         return node;
     }
     internal static unsafe void RegisterFacetTidy() {
-        _atexit_m((delegate*<void>)(&DestroyFacetTidyRegistration));
+        _atexit_m(&DestroyFacetTidyRegistration);
     }
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle() {
-        return typeof(i.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
     [DebuggerStepThrough]
     [SecurityCritical]
@@ -385,7 +383,7 @@ internal partial class Module1 {
     internal static extern bool HasNative();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void InitializeLanguageSupport(i.LanguageSupport* p0);
+    internal static extern unsafe void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern void InitializeDefaultDomain();
@@ -813,7 +811,7 @@ namespace CyraTo {
         /// <summary>
         /// NaN coordinates make a point unequal to itself.
         /// </summary>
-        public static bool operator ==(FloatPoint a, FloatPoint b) => a.X == (double)b.X && a.Y == (double)b.Y;
+        public static bool operator ==(FloatPoint a, FloatPoint b) => a.X == b.X && a.Y == b.Y;
         public static bool operator !=(FloatPoint a, FloatPoint b) => !(a == b);
     }
 

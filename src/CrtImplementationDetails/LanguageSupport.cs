@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-namespace i
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// The C++ runtime's start-up state: its first field is the slot of a GC handle.
