@@ -113,13 +113,11 @@ internal partial class Module1
         {
             // Only RLE and LZV map to nonzero values. Every other export compression, including
             // any value added later, maps to 0.
-            var value = (compression);
-
-            if (value == (CyraTo.ExportCompressionTypeEnum.RLE))
+            if (compression == CyraTo.ExportCompressionTypeEnum.RLE)
             {
                 result = (CompressionType)1;
             }
-            else if (value == (CyraTo.ExportCompressionTypeEnum.LZV))
+            else if (compression == CyraTo.ExportCompressionTypeEnum.LZV)
             {
                 result = (CompressionType)2;
             }
@@ -135,35 +133,33 @@ internal partial class Module1
     {
         ExportFileType result;
         {
-            var value = (filetype);
-
             // GIF through PSD map to 0 through 6 in order. Any other value maps to 8, so 7 is
             // never produced.
-            if (value == (CyraTo.ExportFileTypeEnum.GIF))
+            if (filetype == CyraTo.ExportFileTypeEnum.GIF)
             {
                 result = (ExportFileType)0;
             }
-            else if (value == (CyraTo.ExportFileTypeEnum.JPEG))
+            else if (filetype == CyraTo.ExportFileTypeEnum.JPEG)
             {
                 result = (ExportFileType)1;
             }
-            else if (value == (CyraTo.ExportFileTypeEnum.JPG))
+            else if (filetype == CyraTo.ExportFileTypeEnum.JPG)
             {
                 result = (ExportFileType)2;
             }
-            else if (value == (CyraTo.ExportFileTypeEnum.JP2))
+            else if (filetype == CyraTo.ExportFileTypeEnum.JP2)
             {
                 result = (ExportFileType)3;
             }
-            else if (value == (CyraTo.ExportFileTypeEnum.PDF))
+            else if (filetype == CyraTo.ExportFileTypeEnum.PDF)
             {
                 result = (ExportFileType)4;
             }
-            else if (value == (CyraTo.ExportFileTypeEnum.PNG))
+            else if (filetype == CyraTo.ExportFileTypeEnum.PNG)
             {
                 result = (ExportFileType)5;
             }
-            else if (value == (CyraTo.ExportFileTypeEnum.PSD))
+            else if (filetype == CyraTo.ExportFileTypeEnum.PSD)
             {
                 result = (ExportFileType)6;
             }
