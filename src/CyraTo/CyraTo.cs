@@ -228,7 +228,7 @@ public class NativeImageLayerHandle : SafeHandleZeroOrMinusOneIsInvalid
 	public unsafe almevik.ImageLayer* op_MemberSelection()
 	{
 		// pPtr is cast to the layer reference type before the layer pointer is resolved.
-		return Module1.GetImageLayerFromVw((std.NativeLayerRef*)pPtr);
+		return Module1.GetImageLayer((std.NativeLayerRef*)pPtr);
 	}
 }
 
@@ -689,7 +689,7 @@ public class NativeMaskImageHandle : SafeHandleZeroOrMinusOneIsInvalid
 	[SecurityCritical]
 	public unsafe almevik.MaskImage* op_MemberSelection()
 	{
-		return Module1.GetMaskImageFromUt((std.NativeMaskImageRef*)pPtr);
+		return Module1.GetMaskImage((std.NativeMaskImageRef*)pPtr);
 	}
 }
 

@@ -609,12 +609,12 @@ internal partial class Module1 {
         return *(almevik.Image**)self;
     }
 
-    internal static unsafe almevik.ImageLayer* GetImageLayerFromVw(std.NativeLayerRef* self)
+    internal static unsafe almevik.ImageLayer* GetImageLayer(std.NativeLayerRef* self)
     {
         return *(almevik.ImageLayer**)self;
     }
 
-    internal static unsafe almevik.MaskImage* GetMaskImageFromUt(std.NativeMaskImageRef* self)
+    internal static unsafe almevik.MaskImage* GetMaskImage(std.NativeMaskImageRef* self)
     {
         return *(almevik.MaskImage**)self;
     }
